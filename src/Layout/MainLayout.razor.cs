@@ -16,15 +16,15 @@ public partial class MainLayout
 
     private MudTheme CustomMudTheme = new()
     {
-        Palette = new PaletteLight
+        PaletteLight = new PaletteLight
         {
             Primary = Colors.Teal.Lighten3,
             Secondary = Colors.Teal.Darken1,
             Tertiary = Colors.Purple.Lighten2,
             White = Colors.Shades.White,
             Black = Colors.Shades.Black,
-            BackgroundGrey = Colors.Grey.Lighten3,
-            Dark = Colors.Grey.Lighten4,
+            BackgroundGray = Colors.Gray.Lighten3,
+            Dark = Colors.Gray.Lighten4,
             AppbarBackground = Colors.Shades.White,
             Success = Colors.Teal.Darken1,
             Warning = Colors.Orange.Lighten3,

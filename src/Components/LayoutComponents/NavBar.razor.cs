@@ -11,7 +11,7 @@ namespace VarFinnsFramtiden.Client.Components.LayoutComponents;
 /// Top navigation bar; switches between inline links and a menu button depending on the browser
 /// viewport breakpoint.
 /// </summary>
-public class NavBar : ComponentBase, IBrowserViewportObserver
+public class NavBar : ComponentBase, IBrowserViewportObserver, IAsyncDisposable
 {
     private const string MenuIcon =
         "<path d=\"M0 0h24v24H0z\" fill=\"none\"/><path d=\"M3 18h18v-2H3v2zm0-5h18v-2H3v2zm0-7v2h18V6H3z\"/>";
@@ -184,6 +184,6 @@ public class NavBar : ComponentBase, IBrowserViewportObserver
 
     [Inject] private IJSRuntime JsRuntime { get; set; }
 
-    private string _logoImagePath;
-    private string _highlightedPageLinkClass;
+    private string _logoImagePath = "Images/logo.png";
+    private string _highlightedPageLinkClass = "highlighted-page-link";
 }

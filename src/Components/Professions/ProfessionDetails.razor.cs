@@ -8,6 +8,8 @@ using MudBlazor;
 
 namespace VarFinnsFramtiden.Client.Components.Professions
 {
+    using Enum = System.Enum;
+
     /// <summary>
     /// Shows one of three views: the full prognosis, a missing-data warning for the chosen region,
     /// or guidance on picking and filtering occupations.

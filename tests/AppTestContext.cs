@@ -1,0 +1,43 @@
+using System.Net;
+using ApplicationCore.Services;
+using ApplicationCore.Services.Interfaces;
+using Bunit;
+using Microsoft.Extensions.DependencyInjection;
+using MudBlazor.Services;
+
+namespace VarFinnsFramtiden.Tests;
+
+/// <summary>
+/// The app's services as Program.cs joins them, with the stand-in's data file served by a fake
+/// HTTP handler.
+/// </summary>
+public abstract class AppTestContext : BunitContext, IAsyncLifetime
+{
+    protected AppTestContext()
+    {
+        JSInterop.Mode = JSRuntimeMode.Loose;
+        Services.AddMudServices();
+        Services.AddScoped<IYrkesbarometerApiService>(_ =>
+            new YrkesbarometerApiService(new HttpClient(new DataFileHandler()), "http://yrkesbarometer.test/yrkesbarometer"));
+    }
+
+    // MudBlazor's viewport service can only be disposed asynchronously.
+    Task IAsyncLifetime.InitializeAsync() => Task.CompletedTask;
+    Task IAsyncLifetime.DisposeAsync() => DisposeAsync().AsTask();
+
+    /// <summary>
+    /// The browser window's width, from which MudBlazor's viewport service reads the breakpoint.
+    /// </summary>
+    protected void SetViewportWidth(int width) =>
+        JSInterop.Setup<BrowserWindowSize>("mudResizeListener.getBrowserWindowSize")
+            .SetResult(new BrowserWindowSize { Width = width, Height = 800 });
+
+    private sealed class DataFileHandler : HttpMessageHandler
+    {
+        protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken) =>
+            Task.FromResult(new HttpResponseMessage(HttpStatusCode.OK)
+            {
+                Content = new StreamContent(File.OpenRead("yrkesbarometer.json"))
+            });
+    }
+}
