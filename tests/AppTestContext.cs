@@ -18,8 +18,13 @@ public abstract class AppTestContext : BunitContext, IAsyncLifetime
         JSInterop.Mode = JSRuntimeMode.Loose;
         Services.AddMudServices();
         Services.AddScoped<IYrkesbarometerApiService>(_ =>
-            new YrkesbarometerApiService(new HttpClient(new DataFileHandler()), "http://yrkesbarometer.test/yrkesbarometer"));
+            new YrkesbarometerApiService(new HttpClient(new DataFileHandler(this)), "http://yrkesbarometer.test/yrkesbarometer"));
     }
+
+    /// <summary>
+    /// The data file is answered once this completes.
+    /// </summary>
+    protected Task DataReady { get; set; } = Task.CompletedTask;
 
     // MudBlazor's viewport service can only be disposed asynchronously.
     Task IAsyncLifetime.InitializeAsync() => Task.CompletedTask;
@@ -32,12 +37,12 @@ public abstract class AppTestContext : BunitContext, IAsyncLifetime
         JSInterop.Setup<BrowserWindowSize>("mudResizeListener.getBrowserWindowSize")
             .SetResult(new BrowserWindowSize { Width = width, Height = 800 });
 
-    private sealed class DataFileHandler : HttpMessageHandler
+    private sealed class DataFileHandler(AppTestContext context) : HttpMessageHandler
     {
-        protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken) =>
-            Task.FromResult(new HttpResponseMessage(HttpStatusCode.OK)
-            {
-                Content = new StreamContent(File.OpenRead("yrkesbarometer.json"))
-            });
+        protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
+        {
+            await context.DataReady;
+            return new HttpResponseMessage(HttpStatusCode.OK) { Content = new StreamContent(File.OpenRead("yrkesbarometer.json")) };
+        }
     }
 }

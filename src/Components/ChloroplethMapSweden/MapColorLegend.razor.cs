@@ -51,4 +51,14 @@ public partial class MapColorLegend<TEnum>
             };
         }
     }
+
+    /// <summary>
+    /// The chips' colours in the order of TEnum's values, for the map to fill its counties with.
+    /// </summary>
+    internal static List<Color> ChipColors()
+    {
+        var legend = new MapColorLegend<TEnum>();
+        legend.OnParametersSet();
+        return legend.ChipTextAndColors.Values.ToList();
+    }
 }
