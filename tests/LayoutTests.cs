@@ -33,4 +33,15 @@ public class LayoutTests : AppTestContext
         Assert.DoesNotContain("mobile-menu-hidden", layout.Find("#mobile-menu").ClassName);
         Assert.Equal(true, JSInterop.VerifyInvoke("toggleBodyOverflow").Arguments[0]);
     }
+
+    [Fact]
+    public void AboutPageOpensAtOm()
+    {
+        Services.GetRequiredService<NavigationManager>().NavigateTo("/om");
+
+        var app = Render<Client.App>();
+
+        Assert.Equal("Om datan", app.Find("h3").TextContent);
+        Assert.Equal("Om", app.Find(".highlighted-page-link").TextContent);
+    }
 }
