@@ -5,6 +5,7 @@ using Microsoft.AspNetCore.Components;
 using MudBlazor;
 using MudBlazor.Services;
 using VarFinnsFramtiden.Client.Components.ChloroplethMapSweden;
+using VarFinnsFramtiden.Client.Components.Professions;
 using VarFinnsFramtiden.Client.Enum;
 
 namespace VarFinnsFramtiden.Client.Pages;
@@ -66,22 +67,12 @@ public partial class Professions : IBrowserViewportObserver, IAsyncDisposable
 
         return (group.Key.Contains(_searchText, StringComparison.OrdinalIgnoreCase)
                 || group.First().YbCategory.Contains(_searchText, StringComparison.OrdinalIgnoreCase))
-            && (_includeLacking || records.Any(HasPrognosis))
+            && (_includeLacking || records.Any(ProfessionDetails.IsComplete))
             && (!measureChosen || records.Any(prognosis =>
                 (_opportunities == null || prognosis.CurrentOpportunities == _opportunities)
                 && (_recruitingSituation == null || prognosis.RecruitingSituation == _recruitingSituation)
                 && (_prognosis == null || prognosis.Prognosis == _prognosis)));
     }
-
-    /// <summary>
-    /// A record has a prognosis when it holds every field that ProfessionDetails shows.
-    /// </summary>
-    private static bool HasPrognosis(YrkesbarometerRoot prognosis) =>
-        prognosis.Prognosis.HasValue
-        && prognosis.HighestAssessmentLevel.HasValue
-        && prognosis.IsEntirelyBasedOnHAL.HasValue
-        && prognosis.CurrentOpportunities.HasValue
-        && prognosis.RecruitingSituation.HasValue;
 
     private void SelectGroup(IGrouping<string, YrkesbarometerRoot> group)
     {

@@ -38,18 +38,23 @@ namespace VarFinnsFramtiden.Client.Components.Professions
         [EditorRequired]
         public Counties SelectedFilterCounty { get; set; }
 
-        protected override void BuildRenderTree(RenderTreeBuilder builder)
-        {
-            var prognosis = SelectedPrognosis;
-
-            // Every nullable field read with .Value below must be checked here; dropping a check
-            // would let a missing value throw while rendering.
-            bool isComplete = prognosis != null
+        /// <summary>
+        /// Every nullable field read with .Value in BuildRenderTree must be checked here; dropping a
+        /// check would let a missing value throw while rendering. The professions page hides
+        /// occupations with no complete record by the same rule.
+        /// </summary>
+        internal static bool IsComplete(YrkesbarometerRoot? prognosis) => prognosis != null
                 && prognosis.Prognosis.HasValue
                 && prognosis.HighestAssessmentLevel.HasValue
                 && prognosis.IsEntirelyBasedOnHAL.HasValue
                 && prognosis.CurrentOpportunities.HasValue
                 && prognosis.RecruitingSituation.HasValue;
+
+        protected override void BuildRenderTree(RenderTreeBuilder builder)
+        {
+            var prognosis = SelectedPrognosis;
+
+            bool isComplete = IsComplete(prognosis);
 
             if (isComplete)
             {
