@@ -1,6 +1,9 @@
 using Bunit;
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.DependencyInjection;
+using MudBlazor;
+using MudBlazor.Services;
+using VarFinnsFramtiden.Client.Components.LayoutComponents;
 using VarFinnsFramtiden.Client.Layout;
 using VarFinnsFramtiden.Client.Pages;
 
@@ -19,7 +22,7 @@ public class LayoutTests : AppTestContext
     }
 
     [Fact]
-    public void MainLayoutHighlightsCurrentPageAndOpensMobileMenuAtXs()
+    public async Task MainLayoutHighlightsCurrentPageAndOpensMobileMenuAtXs()
     {
         SetViewportWidth(400);
         Services.GetRequiredService<NavigationManager>().NavigateTo("/yrken");
@@ -32,6 +35,13 @@ public class LayoutTests : AppTestContext
         menuButton.Click();
         Assert.DoesNotContain("mobile-menu-hidden", layout.Find("#mobile-menu").ClassName);
         Assert.Equal(true, JSInterop.VerifyInvoke("toggleBodyOverflow").Arguments[0]);
+
+        // Widening the window past Xs closes the menu, and the page scrolls again.
+        IBrowserViewportObserver navBar = layout.FindComponent<NavBar>().Instance;
+        await layout.InvokeAsync(() => navBar.NotifyBrowserViewportChangeAsync(
+            new BrowserViewportEventArgs(Guid.NewGuid(), new BrowserWindowSize { Width = 1280, Height = 800 }, Breakpoint.Lg)));
+        Assert.Contains("mobile-menu-hidden", layout.Find("#mobile-menu").ClassName);
+        Assert.Equal(false, JSInterop.VerifyInvoke("toggleBodyOverflow", calledTimes: 2)[1].Arguments[0]);
     }
 
     [Fact]

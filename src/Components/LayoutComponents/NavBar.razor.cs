@@ -35,7 +35,7 @@ public class NavBar : ComponentBase, IBrowserViewportObserver, IAsyncDisposable
 
     /// <summary>
     /// Leaving Xs also forces the menu closed, so widening the window never leaves the mobile menu
-    /// open behind the inline links.
+    /// open behind the inline links, and gives the page its scrolling back.
     /// </summary>
     private Breakpoint CurrentBreakpoint
     {
@@ -51,6 +51,12 @@ public class NavBar : ComponentBase, IBrowserViewportObserver, IAsyncDisposable
             }
 
             _isMobileView = false;
+
+            if (_isMenuOpen)
+            {
+                _ = JsRuntime.InvokeVoidAsync("toggleBodyOverflow", false);
+            }
+
             _isMenuOpen = false;
         }
     }
