@@ -8,8 +8,6 @@ using MudBlazor;
 
 namespace VarFinnsFramtiden.Client.Components.Professions
 {
-    using Enum = System.Enum;
-
     /// <summary>
     /// Shows one of three views: the full prognosis, a missing-data warning for the chosen region,
     /// or guidance on picking and filtering occupations.
@@ -54,9 +52,7 @@ namespace VarFinnsFramtiden.Client.Components.Professions
         {
             var prognosis = SelectedPrognosis;
 
-            bool isComplete = IsComplete(prognosis);
-
-            if (isComplete)
+            if (IsComplete(prognosis))
             {
                 // Sequence numbers are fixed per source position and unique across all three
                 // branches, so diffing can match frames between renders; keep them constant, not
@@ -86,13 +82,13 @@ namespace VarFinnsFramtiden.Client.Components.Professions
                 builder.AddAttribute(17, ScopeId);
                 // County is not checked in the completeness test and is shown as stored, even when
                 // it differs from the map or filter county.
-                builder.AddContent(18, EnumExtensions.GetDisplayName((Enum)prognosis.County));
+                builder.AddContent(18, EnumExtensions.GetDisplayName(prognosis.County));
                 builder.CloseElement();
                 builder.AddMarkupContent(19, "\r\n                ");
                 builder.OpenElement(20, "h4");
                 builder.AddAttribute(21, ScopeId);
                 builder.AddMarkupContent(22, "Högsta bedömningsnivå: ");
-                builder.AddContent(23, EnumExtensions.GetDisplayName((Enum)prognosis.HighestAssessmentLevel.Value));
+                builder.AddContent(23, EnumExtensions.GetDisplayName(prognosis.HighestAssessmentLevel.Value));
                 builder.CloseElement();
                 builder.AddMarkupContent(24, "\r\n                ");
                 builder.OpenElement(25, "h4");
@@ -120,7 +116,7 @@ namespace VarFinnsFramtiden.Client.Components.Professions
                 builder.AddMarkupContent(41, "Möjligheterna förväntas ");
                 builder.OpenElement(42, "em");
                 builder.AddAttribute(43, ScopeId);
-                builder.AddContent(44, EnumExtensions.GetDisplayName((Enum)prognosis.Prognosis.Value));
+                builder.AddContent(44, EnumExtensions.GetDisplayName(prognosis.Prognosis.Value));
                 builder.CloseElement();
                 builder.AddMarkupContent(45, " framöver");
                 builder.CloseElement();
@@ -140,7 +136,7 @@ namespace VarFinnsFramtiden.Client.Components.Professions
                 builder.AddAttribute(55, ScopeId);
                 // The display name is title-cased because it opens the heading sentence, ahead of
                 // the fixed suffix.
-                var opportunities = EnumExtensions.GetDisplayName((Enum)prognosis.CurrentOpportunities.Value);
+                var opportunities = EnumExtensions.GetDisplayName(prognosis.CurrentOpportunities.Value);
                 builder.AddContent(56, StringExtensions.ToTitleCase(opportunities));
                 builder.CloseElement();
                 builder.AddMarkupContent(57, " jobbmöjligheter just nu");
@@ -161,7 +157,7 @@ namespace VarFinnsFramtiden.Client.Components.Professions
                 builder.AddMarkupContent(68, "Rekryteringssituationen just nu kännetecknas av ");
                 builder.OpenElement(69, "em");
                 builder.AddAttribute(70, ScopeId);
-                builder.AddContent(71, EnumExtensions.GetDisplayName((Enum)prognosis.RecruitingSituation.Value));
+                builder.AddContent(71, EnumExtensions.GetDisplayName(prognosis.RecruitingSituation.Value));
                 builder.CloseElement();
                 builder.CloseElement();
                 builder.AddMarkupContent(72, "\r\n            ");
@@ -188,7 +184,7 @@ namespace VarFinnsFramtiden.Client.Components.Professions
                 builder.AddContent(82, "Regionen ");
                 builder.OpenElement(83, "em");
                 builder.AddAttribute(84, ScopeId);
-                builder.AddContent(85, EnumExtensions.GetDisplayName((Enum)SelectedMapCounty));
+                builder.AddContent(85, EnumExtensions.GetDisplayName(SelectedMapCounty));
                 builder.CloseElement();
                 builder.AddMarkupContent(86, " saknar prognos för yrket ");
                 builder.OpenElement(87, "em");
