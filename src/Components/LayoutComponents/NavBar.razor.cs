@@ -26,7 +26,6 @@ public class NavBar : ComponentBase, IBrowserViewportObserver, IAsyncDisposable
     [Parameter] public string CurrentUrl { get; set; }
     [Inject] private IBrowserViewportService BrowserViewportService { get; set; }
 
-    // Implement the required Id property
     Guid IBrowserViewportObserver.Id { get; }
 
     private Breakpoint _currentBreakpoint;
@@ -175,10 +174,8 @@ public class NavBar : ComponentBase, IBrowserViewportObserver, IAsyncDisposable
         await BrowserViewportService.UnsubscribeAsync(this);
     }
 
-    // Implement the required ResizeOptions property
     ResizeOptions IBrowserViewportObserver.ResizeOptions { get; }
 
-    // Implement the required NotifyBrowserViewportChangeAsync method
     Task IBrowserViewportObserver.NotifyBrowserViewportChangeAsync(BrowserViewportEventArgs browserViewportEventArgs)
     {
         CurrentBreakpoint = browserViewportEventArgs.Breakpoint;
