@@ -38,9 +38,7 @@ public partial class MainLayout
     /// </summary>
     protected override void OnParametersSet()
     {
-        int baseUrlLength = Navigation.BaseUri.Length;
-
-        CurrentUrl = Navigation.Uri.Substring(baseUrlLength - 1);
+        CurrentUrl = Navigation.Uri.Substring(Navigation.BaseUri.Length - 1);
     }
 
     protected override async Task OnAfterRenderAsync(bool firstRender)
